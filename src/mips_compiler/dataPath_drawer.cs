@@ -190,7 +190,7 @@ namespace mips_compiler
         }
 
         /// <summary>
-        /// KeyValue 32 is Space, which turns on the hand tool; 17 is Ctrl, which turns on zoom
+        /// KeyValue 32 is Space, which turns on the hand tool; the Ctrl key turns on zoom
         /// mode. AutoScroll is switched off during zoom so the wheel scales the shapes and does not
         /// scroll the form.
         /// </summary>
@@ -204,7 +204,7 @@ namespace mips_compiler
                 this.Cursor = c;
             }
 
-            else if (e.KeyValue == 17)
+            else if (e.KeyCode == Keys.ControlKey)
             {
 
                 action = "zoom";
@@ -453,7 +453,7 @@ namespace mips_compiler
                 alu[0] = new alu();
                 alu[1] = new alu();
                 shape_.Add(alu[0].draw_shaper());
-                svgSAVER.save(saveFileDialog1, shape_);
+                svgSAVER.save_svg(saveFileDialog1, shape_);
 
             }
 

@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using static mips_compiler.Form1;
-using static mips_compiler.new_form;
 using static mips_compiler.Properties.Resources;
 using static mips_compiler.svg_data;
 using static mips_compiler.undo_history;
@@ -293,7 +292,7 @@ namespace mips_compiler
 
             // Key 17 is Control. It both sets the zoom action and, below, marks Control as held
             // for the Ctrl+Z check.
-            if (e.KeyValue == 17)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 action = "zoom";
             }
@@ -319,7 +318,7 @@ namespace mips_compiler
                 {
                     lines_list.RemoveAt(selected_line_path);
                     first_point_in_line = true;
-                    line_counter = 0;
+                    line_counter = lines_list.Count;
                     // The routing margin shrinks by 1 per deleted wire, but never when
                     // a_star_lines is exactly 1; routed wires grow it by 10, so the two steps do
                     // not match.
@@ -332,19 +331,19 @@ namespace mips_compiler
                 if (selected_type.Equals("text"))
                 {
                     text_path_list.RemoveAt(selected_text_path);
-                    
+                    text_list.RemoveAt(selected_text_path);
                 }
 
                 b.PerformClick();
             }
 
-            if (e.KeyValue == 17)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 was_cntrl = true;
             }
 
             // Key 90 is Z; with Control held it undoes one step.
-            if (e.KeyValue == 90 && was_cntrl)
+            if (e.KeyCode == Keys.Z && was_cntrl)
             {
                 undo.undo_action();
             }
@@ -460,7 +459,7 @@ namespace mips_compiler
             this.Cursor = temp_cursor;
             action = prev_action;
             hand_first = true;
-            if (e.KeyValue == 17)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 was_cntrl = false;
             }
@@ -991,6 +990,7 @@ namespace mips_compiler
         public void drawText(Point e)
         {
             textBox1.Visible = true;
+            textBox1.Focus();
             text_point = e;
             textBox1.Location = e;
             text_ensuring = "wait" ;

@@ -30,9 +30,15 @@ namespace mips_compiler
         private static int undo_step = 0;
         public static XmlDocument doc = new XmlDocument();
 
+        /// <summary>
+        /// Writes the log afresh with its root element alone, so a run starts at step 0.
+        /// </summary>
         public undo()
         {
-            
+            doc = new XmlDocument();
+            doc.AppendChild(doc.CreateElement("undo"));
+            doc.Save(pathToFile);
+            undo_step = 0;
         }
 
 
