@@ -30,9 +30,9 @@ namespace mips_compiler
                 child.StartPosition = FormStartPosition.Manual;
                 child.Show();
             }
-            svg_data1.Location = new System.Drawing.Point(120, 0);
-            navigator1.Location = new System.Drawing.Point(1125, 0);
-            undo_history1.Location = new System.Drawing.Point(1125, 145);
+            svg_data1.Location = new System.Drawing.Point(super_draw1.Right, 0);
+            navigator1.Location = new System.Drawing.Point(svg_data1.Right, 0);
+            undo_history1.Location = new System.Drawing.Point(svg_data1.Right, navigator1.Bottom);
         }
 
         protected override void Dispose(bool disposing)
@@ -56,7 +56,7 @@ namespace mips_compiler
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(1350, 720);
+            this.ClientSize = new System.Drawing.Size(1370, 720);
             this.IsMdiContainer = true;
             this.Name = "Form1";
             this.Text = "mips_compiler";
