@@ -101,6 +101,7 @@ namespace mips_compiler.Tests
             App.Tool("text_button");
             App.Down(300, 200);
             Assert.True(box.Visible);
+            Assert.True(box.Focused);
             App.Type("pc");
 
             label text = Assert.Single(svg_data.text_list);
