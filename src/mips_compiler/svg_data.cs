@@ -290,8 +290,8 @@ namespace mips_compiler
                 
             }
 
-            // Key 17 is Control. It both sets the zoom action and, below, marks Control as held
-            // for the Ctrl+Z check.
+            // The Control key (17) both sets the zoom action and, below, marks Control as held
+            // for the Ctrl+Z check; KeyCode leaves out the modifier bits Mono adds to KeyValue.
             if (e.KeyCode == Keys.ControlKey)
             {
                 action = "zoom";
