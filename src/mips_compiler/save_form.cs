@@ -72,6 +72,7 @@ namespace mips_compiler
             // Fixed 2000x1000 canvas; anything drawn beyond it is cropped.
             Bitmap image = new Bitmap(2000, 1000);
             Graphics g = Graphics.FromImage(image);
+            g.Clear(Color.White);
             ISvgRenderer renderer = null;
             this.DoubleBuffered = true;
             int sss = 0;
@@ -96,7 +97,7 @@ namespace mips_compiler
                 g.FillPath(Brushes.Black, p);
             }
             ImageAttributes ImgAttrb = new ImageAttributes();
-            // Every pixel matching the colour at (0,0) becomes transparent, so anything drawn in
+            // The white background is keyed out through the colour at (0,0): anything drawn in
             // that colour vanishes too, including a shape covering that corner.
             ImgAttrb.SetColorKey(image.GetPixel(0, 0), image.GetPixel(0, 0), ColorAdjustType.Default);
             Bitmap newimage = new Bitmap(2000, 1000);

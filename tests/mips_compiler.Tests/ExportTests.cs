@@ -71,6 +71,7 @@ namespace mips_compiler.Tests
                 Assert.Equal(0, png.GetPixel(5, 5).A);
                 Assert.Equal(Color.Orange.ToArgb(), png.GetPixel(125, 140).ToArgb());
                 Assert.Equal(Color.Green.ToArgb(), png.GetPixel(310, 140).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), png.GetPixel(200, 140).ToArgb());
             }
             File.Delete(file);
         }
