@@ -165,7 +165,8 @@ namespace mips_compiler
 
         /// <summary>
         /// The reader clears the shapes itself and numbers the wires it adds from 0, so the wires
-        /// and texts are cleared first.
+        /// and texts are cleared first. The opened diagram then starts with a fresh undo log and an
+        /// empty history, as a new one does.
         /// </summary>
         private void open_button_Click(object sender, EventArgs e)
         {
@@ -175,6 +176,8 @@ namespace mips_compiler
                 svg_data.text_list.Clear();
                 svg_data.text_path_list.Clear();
                 new mipserREADER().read(openFileDialog1.FileName);
+                new undo();
+                undo_history.clear_list.PerformClick();
                 svg_data.line_counter = svg_data.lines_list.Count;
                 svg_data.b.PerformClick();
             }

@@ -23,6 +23,7 @@ namespace mips_compiler
         /// </summary>
         public static Button update_list = new Button();
         public static Button delete_last_item = new Button();
+        public static Button clear_list = new Button();
 
   
         private int undo_step = 0;
@@ -37,6 +38,7 @@ namespace mips_compiler
             this.InitializeComponent();
             update_list.Click += new EventHandler(nonSelectableButton1_Click);
             delete_last_item.Click += new EventHandler(nonSelectableButton2_Click);
+            clear_list.Click += new EventHandler(clear_list_Click);
         }
 
 
@@ -56,15 +58,22 @@ namespace mips_compiler
         
 
         /// <summary>
-        /// Removes the newest item. On an empty list the index is -1 and RemoveAt throws.
+        /// Removes the newest item; an empty list stays as it is.
         /// </summary>
         private void nonSelectableButton2_Click(object sender, EventArgs e)
         {
             
+            if (this.listBox1.Items.Count > 0)
+            {
+                this.listBox1.Items.RemoveAt(this.listBox1.Items.Count-1);
+                this.listBox1.TopIndex = this.listBox1.Items.Count - 1;
+            }
 
-            this.listBox1.Items.RemoveAt(this.listBox1.Items.Count-1);
-            this.listBox1.TopIndex = this.listBox1.Items.Count - 1;
+        }
 
+        private void clear_list_Click(object sender, EventArgs e)
+        {
+            this.listBox1.Items.Clear();
         }
 
         

@@ -201,6 +201,8 @@ namespace mips_compiler.Tests
             Assert.Empty(svg_data.lines_list);
             Assert.Equal(0, svg_data.line_counter);
             App.Key(Keys.Z | Keys.Control);
+            // Nothing is logged now: one more press changes nothing.
+            App.Key(Keys.Z | Keys.Control);
             App.KeyUp(Keys.ControlKey);
             Assert.Empty(svg_data.shapes_list);
             Assert.Empty(svg_data.alu_path);

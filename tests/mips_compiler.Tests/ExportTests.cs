@@ -130,6 +130,11 @@ namespace mips_compiler.Tests
 
             App.Get<OpenFileDialog>(App.palette, "openFileDialog1").FileName = file;
             App.Accepting(() => App.Tool("open_button"));
+            // The opened diagram starts a fresh log and history, so Ctrl+Z reverts nothing of it.
+            App.Key(Keys.ControlKey | Keys.Control, Keys.Z | Keys.Control);
+            App.KeyUp(Keys.ControlKey);
+            Assert.Empty(App.History());
+            Assert.Empty(App.Log().Root.Elements());
 
             Assert.Equal(new[] { "alu", "mux" }, svg_data.shapes_list.Select(s => s.GetType().Name));
             Assert.Equal(Color.Orange.ToArgb(), svg_data.shapes_list[0].color.ToArgb());
