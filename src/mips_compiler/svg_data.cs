@@ -183,6 +183,7 @@ namespace mips_compiler
             Pen pen_rect = new Pen(Brushes.Red,2.0f);
             pen_rect.DashStyle = DashStyle.Dot;
             e.Graphics.DrawRectangle(pen_rect, r);
+            pen_rect.Dispose();
             ISvgRenderer rend = null;
             int counter = 0;
      
@@ -198,9 +199,12 @@ namespace mips_compiler
                 
                 // Shape colours are read by position, so alu_path and shapes_list must stay the
                 // same length.
-                Brush br = new SolidBrush(shapes_list.ElementAt(counter).color);
-                e.Graphics.DrawPath(new Pen(Brushes.Black, 2), p2.Path(rend));
-                e.Graphics.FillPath(br, p2.Path(rend) );
+                using (Brush br = new SolidBrush(shapes_list.ElementAt(counter).color))
+                using (Pen pen = new Pen(Brushes.Black, 2))
+                {
+                    e.Graphics.DrawPath(pen, p2.Path(rend));
+                    e.Graphics.FillPath(br, p2.Path(rend) );
+                }
                 counter++;
             }
 
@@ -269,8 +273,9 @@ namespace mips_compiler
             }
     #region Handlers
             // Key 32 is space: holding it switches to the hand tool. Only on the first repeat of
-            // the key are the previous action and cursor saved, so key-up can restore them.
-            if (e.KeyValue == 32)
+            // the key are the previous action and cursor saved, so key-up can restore them. Space
+            // and Delete typed into the label's text box stay there.
+            if (e.KeyValue == 32 && sender != textBox1)
             {
                 if (hand_first)
                 {
@@ -292,15 +297,22 @@ namespace mips_compiler
 
             // The Control key (17) both sets the zoom action and, below, marks Control as held
             // for the Ctrl+Z check; KeyCode leaves out the modifier bits Mono adds to KeyValue.
+            // Like space, its first press saves the action and cursor for key-up.
             if (e.KeyCode == Keys.ControlKey)
             {
+                if (hand_first)
+                {
+                    prev_action = action;
+                    temp_cursor = this.Cursor;
+                    hand_first = false;
+                }
                 action = "zoom";
             }
 
             // Delete removes only the entry of the current selection type; the index must still be
             // valid, and the red selection box is cleared first so it is not drawn over the
-            // removed item.
-            if (e.KeyCode == Keys.Delete)
+            // removed item. The selection ends with the item.
+            if (e.KeyCode == Keys.Delete && sender != textBox1)
             {
                 selected = false;
                 rf_temp = new Rectangle();
@@ -333,6 +345,7 @@ namespace mips_compiler
                     text_path_list.RemoveAt(selected_text_path);
                     text_list.RemoveAt(selected_text_path);
                 }
+                selected_type = "";
 
                 b.PerformClick();
             }
@@ -349,9 +362,9 @@ namespace mips_compiler
             }
 
             // Return finishes a hand-drawn wire unless a text label is waiting for input. It
-            // expects line_counter to point one past the wire being drawn; with no wire started,
-            // ElementAt(-1) throws.
-            if (e.KeyCode == Keys.Return && !text_ensuring.Equals("wait"))
+            // expects line_counter to point one past the wire being drawn, and acts only once that
+            // wire has the two points its end circle needs.
+            if (e.KeyCode == Keys.Return && !text_ensuring.Equals("wait") && point_counter > 1)
             {
                 selected = false;
                 first_point_in_line = true;
@@ -454,11 +467,14 @@ namespace mips_compiler
         {
             #region Handlers
 
-            // Any key release restores the cursor and action saved when space was first pressed,
-            // and re-arms that save for the next press.
-            this.Cursor = temp_cursor;
-            action = prev_action;
-            hand_first = true;
+            // Releasing space or Control restores the cursor and action saved when it was first
+            // pressed, and re-arms that save for the next press.
+            if (e.KeyValue == 32 || e.KeyCode == Keys.ControlKey)
+            {
+                this.Cursor = temp_cursor;
+                action = prev_action;
+                hand_first = true;
+            }
             if (e.KeyCode == Keys.ControlKey)
             {
                 was_cntrl = false;
@@ -529,8 +545,7 @@ namespace mips_compiler
                 r = new RectangleF(ps, rs);
                 
                 // Four cases by whether shapes and texts exist. A wire is picked only when the
-                // point is in its bounds but not inside a shape or text box. With no shapes and no
-                // texts, the last wire is always selected, whatever is clicked.
+                // point is in its bounds but not inside a shape or text box.
                 if (alu_path.Count > 0 && text_path_list.Count > 0 )
 
                 {
@@ -619,14 +634,15 @@ namespace mips_compiler
                 {
                     foreach (lines l in lines_list)
                     {
+                        if (l.path_line.GetBounds().Contains(r) || l.arrow_path_line.GetBounds().Contains(r))
+                        {
+                            rf_temp = l.path_line.GetBounds();
+                            old_line_points = l.pointarray;
+                            selected_line_path = counter;
 
-                        rf_temp = l.path_line.GetBounds();
-                        old_line_points = l.pointarray;
-                        selected_line_path = counter;
-
-                        selected = true;
-                        selected_type = "line";
-
+                            selected = true;
+                            selected_type = "line";
+                        }
                         counter++;
                     }
                     counter = 0;
@@ -657,11 +673,9 @@ namespace mips_compiler
                 counter = 0;
                 foreach ( System.Drawing.Drawing2D.GraphicsPath p2 in text_path_list)
                 {
-                     // rf_temp is set to every text's bounds in turn, so after the loop the
-                     // selection box shows the last text, not necessarily the hit one.
-                     rf_temp = p2.GetBounds();
-                    if (rf_temp.Contains(r))
+                    if (p2.GetBounds().Contains(r))
                     {
+                        rf_temp = p2.GetBounds();
                         selected_text_path = counter;
                         selected = true;
                         if (first_time_click)
@@ -823,7 +837,9 @@ namespace mips_compiler
 
             else if (selected_type=="line")
             {
-                new_line_points = lines_list[selected_line_path].pointarray;
+                // A drag moves only the drawn path, so the wire's points are taken from it.
+                new_line_points = lines_list[selected_line_path].path_line.PathPoints.Select(Point.Round).ToList();
+                lines_list[selected_line_path].point_line = lines_list[selected_line_path].pointarray = new_line_points;
                 undo.move_line(old_line_points, new_line_points, selected_line_path);
 
                 undo_history.passed_string = "move line";
@@ -1062,8 +1078,7 @@ namespace mips_compiler
 
             // The routing grid is 2000 by 1000, matching AutoScrollMinSize; every cell starts
             // walkable and only the inflated bounds of shapes that contain neither endpoint become
-            // barriers. A shape bound reaching past column 1999 or row 999, or below zero, makes
-            // the barrier write throw.
+            // barriers. The part of a bound reaching past the grid's edges is left out.
             SimpleAStarExample.Program.map = new bool[2000, 1000];
 
             for (int i = 0; i < 2000; i++)
@@ -1076,7 +1091,8 @@ namespace mips_compiler
 
             foreach (Point p in additional_points_for_barriers)
             {
-                SimpleAStarExample.Program.map[p.X, p.Y] = false;
+                if (p.X >= 0 && p.Y >= 0 && p.X < 2000 && p.Y < 1000)
+                    SimpleAStarExample.Program.map[p.X, p.Y] = false;
             }
 
             SimpleAStarExample.Program.searchParameters = new SearchParameters(startLocation, endLocation , SimpleAStarExample.Program.map);
@@ -1210,9 +1226,8 @@ namespace mips_compiler
                     alu_rectangle_plus.Inflate((10 + a_star_lines), (10 + a_star_lines));
                     RectangleF alu_rectangle = p2.Path(render).GetBounds();
                     alu_rectangle.Inflate((10 + a_star_lines), (10 + a_star_lines));
-                    // The click point is in screen coordinates while shape bounds are in canvas
-                    // coordinates, so this test only matches while the view is unscrolled.
-                    if (alu_rectangle.Contains(e.Location))
+                    // The click point is moved into canvas coordinates, where shape bounds are.
+                    if (alu_rectangle.Contains(e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y))
                     {
                         single_line_first_shape = counter;
                     }
@@ -1317,7 +1332,7 @@ namespace mips_compiler
             float cy = 0;
             int point_count = points.Length;
 
-            for (int i = 0; i < point_count - 1; i+=2)
+            for (int i = 0; i < point_count - 1; i++)
             {
                 cx += points.ElementAt(i).X;
                

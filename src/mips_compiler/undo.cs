@@ -153,13 +153,13 @@ namespace mips_compiler
 
 
                             }
-                            // A line is removed and rebuilt from old_points, then appended. The
-                            // restored line therefore ends up last in lines_list, at Count-1, not
-                            // at its former index.
+                            // A line is removed and rebuilt from old_points, with its name and
+                            // size, then put back at its former index, which older entries keep.
                             if (type_shape.Equals("line"))
                             {
                                 // Line entries keep their index under "id", not "selected".
                                 int selected = int.Parse(reader.GetAttribute("id"));
+                                lines old_line = svg_data.lines_list[selected];
                                 svg_data.lines_list.RemoveAt(selected);
                                 List<Point> new_line_list = new List<Point>();
                                 string old_points = reader.GetAttribute("old_points");
@@ -184,15 +184,17 @@ namespace mips_compiler
                                 }
                                 
                                 lines new_line = new lines();
+                                new_line.id_layer_name = old_line.id_layer_name;
+                                new_line.line_size = old_line.line_size;
                                 new_line.point_line = new_line_list;
                                 // Both fields refer to the same list instance.
                                 new_line.pointarray = new_line_list;
                                 System.Drawing.Drawing2D.GraphicsPath myPath = new System.Drawing.Drawing2D.GraphicsPath();
                                 new_line.path_line = myPath;
                                 new_line.path_line.AddLines(new_line.pointarray.ToArray());
-                                svg_data.lines_list.Add(new_line);
-                                svg_data.lines_list.ElementAt(svg_data.lines_list.Count - 1).draw_arrow();
-                                svg_data.rf_temp = svg_data.lines_list.ElementAt(svg_data.lines_list.Count - 1).path_line.GetBounds();
+                                svg_data.lines_list.Insert(selected, new_line);
+                                svg_data.lines_list.ElementAt(selected).draw_arrow();
+                                svg_data.rf_temp = svg_data.lines_list.ElementAt(selected).path_line.GetBounds();
                                 svg_data.b.PerformClick();
 
                                 doc.Descendants("action").First(c => (c.Attribute("undo_step").Value == (count-1).ToString())).Remove();
@@ -287,8 +289,12 @@ namespace mips_compiler
                 type = "mem";
                 content_shape(x, y, type, undo_step, shape.color, count_shape);
             }
+            else
+            {
+                return;
+            }
             // The entry was written with the value before this increment, so the first entry gets
-            // step 0.
+            // step 0; a shape with no entry leaves the step as it is.
             undo_step++;
         }
 
@@ -385,8 +391,7 @@ namespace mips_compiler
             ms1.SetAttribute("id", count_str);
             ms1.SetAttribute("translateX", pointF.X.ToString());
             ms1.SetAttribute("translateY", pointF.Y.ToString());
-            // This stores FontFamily.ToString(), not the Name property.
-            ms1.SetAttribute("font-family", fontFamily.ToString());
+            ms1.SetAttribute("font-family", fontFamily.Name);
             ms1.SetAttribute("font-style", "Regular");
             ms1.SetAttribute("font-size", 20.ToString());
             ms1.SetAttribute("string", p);

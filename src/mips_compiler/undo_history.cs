@@ -79,22 +79,22 @@ namespace mips_compiler
         
 
         /// <summary>
-        /// listBox1 is OwnerDrawFixed, so every row is painted here. Row y equals index times
-        /// ItemHeight; with ItemHeight 13, row 3 is drawn at y 39.
+        /// listBox1 is OwnerDrawFixed, so every row is painted here, in the bounds the list gives
+        /// it; with nothing to draw the index is -1.
         /// </summary>
         private void listBox1_DrawItem(object sender, DrawItemEventArgs e)
         {
-            MyListBoxItem item = listBox1.Items[e.Index] as MyListBoxItem;
+            MyListBoxItem item = e.Index < 0 ? null : listBox1.Items[e.Index] as MyListBoxItem;
 
             if (item != null)
             {
-
+                using (Brush brush = new SolidBrush(item.ItemColor))
                 e.Graphics.DrawString(
                     item.Message,      // The message linked to the item
                     listBox1.Font,  // Take the font from the listbox
-                    new SolidBrush(item.ItemColor), // Set the color 
-                    0,             // X pixel coordinate
-                    e.Index * listBox1.ItemHeight // Y pixel coordinate.  Multiply the index by the ItemHeight defined in the listbox.
+                    brush, // Set the color 
+                    e.Bounds.X,             // X pixel coordinate
+                    e.Bounds.Y // Y pixel coordinate of the row as the list shows it.
                           );
             }
             else

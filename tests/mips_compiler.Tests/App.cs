@@ -55,6 +55,7 @@ namespace mips_compiler.Tests
             svg_data.action = "nothing";
             svg_data.tool = "";
             svg_data.position_of_auto_scroll = Point.Empty;
+            canvas.AutoScrollPosition = Point.Empty;
             super_draw.super_color = Color.Aqua;
             history.listBox1.Items.Clear();
             helping_scenario.help = false;

@@ -53,6 +53,8 @@ namespace mips_compiler.Tests
         public void line_tool_draws_a_wire_joined_to_the_shapes_at_its_ends()
         {
             App.Start();
+            // Return before a wire is started finishes nothing.
+            App.Key(Keys.Return);
             App.Tool("alu_button");
             App.Down(100, 100);
             App.Tool("mux_button");
@@ -66,6 +68,18 @@ namespace mips_compiler.Tests
             Assert.Same(wire, Assert.Single(svg_data.shapes_list[0].output));
             Assert.Same(wire, Assert.Single(svg_data.shapes_list[1].input));
             Assert.Equal("add line", App.History().Last());
+            // A second Return adds nothing to the finished wire.
+            App.Key(Keys.Return);
+            Assert.Equal(3, App.History().Length);
+            Assert.Equal(new RectangleF(385, 130, 20, 20), wire.arrow_path_line.GetBounds());
+
+            // On a scrolled canvas the wire joins the shapes under its points too.
+            App.canvas.AutoScrollPosition = new Point(50, 0);
+            App.Wire(new Point(350, 140), new Point(105, 140));
+            lines back = svg_data.lines_list[1];
+            Assert.Equal(new Point(400, 140), back.point_line[0]);
+            Assert.Same(back, svg_data.shapes_list[1].output.Single());
+            Assert.Same(back, svg_data.shapes_list[0].input.Single());
         }
 
         [Fact]
@@ -91,17 +105,37 @@ namespace mips_compiler.Tests
             Assert.Same(wire, Assert.Single(svg_data.shapes_list[0].output));
             Assert.Same(wire, Assert.Single(svg_data.shapes_list[2].input));
             Assert.Equal("add line", App.History().Last());
+
+            // A shape whose grown bounds pass the canvas edge is still routed around.
+            App.Tool("alu_button");
+            App.Down(5, 5);
+            App.Tool("joiner_button");
+            App.Accepting(() => { App.Down(155, 140); App.Down(395, 140); });
+            Assert.Equal(2, svg_data.lines_list.Count);
         }
 
         [Fact]
         public void text_tool_writes_the_typed_text_at_the_click()
         {
             App.Start();
+            App.Tool("alu_button");
+            App.Down(100, 100);
+            App.Tool("move_button");
+            App.Down(600, 600);
+            App.Down(120, 130);
+            App.DoubleClick(120, 130);
             TextBox box = App.Get<TextBox>(App.canvas, "textBox1");
             App.Tool("text_button");
             App.Down(300, 200);
             Assert.True(box.Visible);
             Assert.True(box.Focused);
+            // Space and Delete typed into the box leave the selected alu and the tool alone.
+            foreach (Keys k in new[] { Keys.Space, Keys.Delete })
+            {
+                App.Call(App.canvas, "dataPath_drawer_KeyDown", box, new KeyEventArgs(k));
+            }
+            Assert.Single(svg_data.shapes_list);
+            Assert.Equal("draw text", svg_data.action);
             App.Type("pc");
 
             label text = Assert.Single(svg_data.text_list);
@@ -109,7 +143,7 @@ namespace mips_compiler.Tests
             Assert.Equal(new PointF(300, 200), text.point_);
             Assert.Single(svg_data.text_path_list);
             Assert.False(box.Visible);
-            Assert.Equal(new[] { "add text" }, App.History());
+            Assert.Equal(new[] { "add alu", "move shape", "add text" }, App.History());
         }
 
         [Fact]
@@ -134,6 +168,39 @@ namespace mips_compiler.Tests
         }
 
         [Fact]
+        public void move_tool_drags_only_the_wire_clicked_and_ctrl_z_puts_it_back()
+        {
+            App.Start();
+            App.Wire(new Point(300, 100), new Point(500, 150));
+            App.Wire(new Point(300, 300), new Point(500, 350));
+            lines first = svg_data.lines_list[0];
+            string name = first.id_layer_name;
+
+            App.Tool("move_button");
+            App.Down(900, 600);
+            App.Down(900, 600);
+            App.Move(950, 650);
+            Assert.Equal(new RectangleF(300, 300, 200, 50), svg_data.lines_list[1].path_line.GetBounds());
+
+            App.Down(410, 135);
+            App.Move(430, 165);
+            App.DoubleClick(430, 165);
+            Assert.Equal(new[] { new Point(320, 130), new Point(520, 180) }, first.point_line);
+            XElement move = App.Log().Root.Elements("action").Last();
+            Assert.Equal("300,100 500,150 ", move.Attribute("old_points").Value);
+            Assert.Equal("320,130 520,180 ", move.Attribute("new_points").Value);
+            Assert.Equal("move line", App.History().Last());
+
+            // Undoing the move keeps the wire at its place in the list, so undoing the second
+            // wire's add then removes that wire.
+            App.Key(Keys.ControlKey | Keys.Control, Keys.Z | Keys.Control, Keys.Z | Keys.Control);
+            App.KeyUp(Keys.ControlKey);
+            lines back = Assert.Single(svg_data.lines_list);
+            Assert.Equal(new[] { new Point(300, 100), new Point(500, 150) }, back.point_line);
+            Assert.Equal(name, back.id_layer_name);
+        }
+
+        [Fact]
         public void delete_of_a_text_and_a_wire_leaves_the_rest_whole()
         {
             App.Start();
@@ -152,6 +219,8 @@ namespace mips_compiler.Tests
             App.Down((int)(a.X + a.Width / 2) + 10, (int)(a.Y + a.Height / 2) + 10);
             App.Key(Keys.Delete);
             App.Down(410, 135);
+            App.Key(Keys.Delete);
+            // A second Delete has no selection left to remove.
             App.Key(Keys.Delete);
             Assert.Equal("b", Assert.Single(svg_data.text_list).text_);
             Assert.Equal(1, svg_data.line_counter);
@@ -178,6 +247,17 @@ namespace mips_compiler.Tests
             Assert.Equal(Cursors.Hand, App.canvas.Cursor);
             App.KeyUp(Keys.Space);
             Assert.Equal("draw alu", svg_data.action);
+
+            // Releasing another key, or Control after Ctrl+Z, keeps the tool in use too.
+            App.Tool("mux_button");
+            App.Key(Keys.Delete);
+            App.KeyUp(Keys.Delete);
+            App.Key(Keys.ControlKey | Keys.Control, Keys.Z | Keys.Control);
+            App.KeyUp(Keys.Z | Keys.Control);
+            App.KeyUp(Keys.ControlKey);
+            Assert.Equal("draw mux", svg_data.action);
+            App.Down(200, 200);
+            Assert.IsType<mux>(Assert.Single(svg_data.shapes_list));
         }
 
         [Fact]
@@ -208,6 +288,27 @@ namespace mips_compiler.Tests
             Assert.Empty(svg_data.alu_path);
             Assert.Empty(App.History());
             Assert.Empty(App.Log().Root.Elements());
+        }
+
+        [Fact]
+        public void history_draws_each_shown_row_in_its_own_bounds()
+        {
+            App.Start();
+            for (int i = 0; i < 40; i++)
+            {
+                App.Tool("alu_button");
+                App.Down(100 + i * 20, 600);
+            }
+            ListBox list = App.history.listBox1;
+            Assert.True(list.TopIndex > 0);
+            Rectangle row = list.GetItemRectangle(list.TopIndex);
+            using (Bitmap shot = new Bitmap(list.Width, list.Height))
+            using (Graphics g = Graphics.FromImage(shot))
+            {
+                App.Call(App.history, "listBox1_DrawItem", list, new DrawItemEventArgs(g, list.Font, row, -1, DrawItemState.None));
+                App.Call(App.history, "listBox1_DrawItem", list, new DrawItemEventArgs(g, list.Font, row, list.TopIndex, DrawItemState.None));
+                Assert.Contains(Enumerable.Range(row.Y, row.Height), y => Enumerable.Range(0, row.Width).Any(x => shot.GetPixel(x, y).A > 0));
+            }
         }
 
         [Fact]
