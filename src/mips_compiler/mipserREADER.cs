@@ -139,10 +139,9 @@ namespace mips_compiler
                       
 
                         svg_data.lines_list.Add(li);
-                        // line_count must be the index of the line just added, which holds only
-                        // while lines_list started empty for this reader instance. draw_arrow
-                        // needs at least two points and throws otherwise.
-                        svg_data.lines_list.ElementAt(line_count).draw_arrow();
+                        // The line just added is the last one, whatever lines_list held before.
+                        // draw_arrow needs at least two points and throws otherwise.
+                        svg_data.lines_list.ElementAt(svg_data.lines_list.Count - 1).draw_arrow();
                         line_count++;
                         var read_string = r.ReadOuterXml();
                         Console.WriteLine(read_string);

@@ -121,7 +121,7 @@ namespace mips_compiler
             w.WriteAttributeString("ID", text_num);
             w.WriteAttributeString("translateX", ((int)pointF.X).ToString());
             w.WriteAttributeString("translateY", ((int)pointF.Y).ToString());
-            w.WriteAttributeString("font-family",fontFamily.ToString());
+            w.WriteAttributeString("font-family",fontFamily.Name);
             // Style and size are written as fixed values; the passed fontStyle is not used.
             w.WriteAttributeString("font-style", "Regular");
             w.WriteAttributeString("font-size", "20");

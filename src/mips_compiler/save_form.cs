@@ -78,19 +78,23 @@ namespace mips_compiler
             int sss = 0;
             // Colours pair with paths by index, so alu_path and shapes_list must share order, and
             // shapes_list must be at least as long or ElementAt throws.
+            Pen pen = new Pen(Brushes.Black, 2);
             foreach (var kk in svg_data.alu_path)
             {
-                Brush br = new SolidBrush(svg_data.shapes_list.ElementAt(sss).color);
-                // The fill is drawn after the outline and covers its inner half.
-                g.DrawPath(new Pen(Brushes.Black, 2), kk.Path(renderer));
-                g.FillPath(br, kk.Path(renderer));
+                using (Brush br = new SolidBrush(svg_data.shapes_list.ElementAt(sss).color))
+                {
+                    // The fill is drawn after the outline and covers its inner half.
+                    g.DrawPath(pen, kk.Path(renderer));
+                    g.FillPath(br, kk.Path(renderer));
+                }
                 sss++;
             }
             foreach (var li in svg_data.lines_list)
             {
-                g.DrawPath(new Pen(Brushes.Black, 2), li.path_line);
+                g.DrawPath(pen, li.path_line);
                 g.FillPath(Brushes.Black, li.arrow_path_line);
             }
+            pen.Dispose();
 
             foreach (var p in svg_data.text_path_list)
             {
@@ -101,12 +105,15 @@ namespace mips_compiler
             // that colour vanishes too, including a shape covering that corner.
             ImgAttrb.SetColorKey(image.GetPixel(0, 0), image.GetPixel(0, 0), ColorAdjustType.Default);
             Bitmap newimage = new Bitmap(2000, 1000);
+            g.Dispose();
             g = Graphics.FromImage(newimage);
             Rectangle r = new Rectangle(0, 0, image.Width, image.Height);
             g.DrawImage(image, r, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, ImgAttrb);
             g.Dispose();
             image.Dispose();
-            // Shown as the form's background as a preview; the bitmap stays referenced there.
+            // Shown as the form's background as a preview; the bitmap stays referenced there,
+            // and the one of an earlier export is released.
+            this.BackgroundImage?.Dispose();
             this.BackgroundImage = newimage;
             DialogResult savetype = saveFileDialog1.ShowDialog();
             saveFileDialog1.DefaultExt = "png";

@@ -76,8 +76,8 @@ namespace mips_compiler
             foreach (lines l in svg_data.lines_list)
             {
                 line = "wire ";
-                // A line_size of 31 yields "wire [31,0] name;".
-                line = line + "["+l.line_size +",0] ";
+                // A line_size of 31 yields "wire [31:0] name;".
+                line = line + "["+l.line_size +":0] ";
                 line = line + l.id_layer_name + ";";
                 fw.WriteLine(line);
             }

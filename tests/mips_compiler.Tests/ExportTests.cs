@@ -111,7 +111,7 @@ namespace mips_compiler.Tests
             Assert.Equal(new[]
             {
                 "module " + Path.GetFileNameWithoutExtension(file) + "();",
-                "wire [31,0] " + wire + ";",
+                "wire [31:0] " + wire + ";",
                 "alu " + alu + "(" + wire + ");",
                 "mux " + mux + "(" + wire + ");",
                 "endmodule"
@@ -145,6 +145,12 @@ namespace mips_compiler.Tests
             Assert.Equal(1, svg_data.line_counter);
             Assert.Equal("pc", Assert.Single(svg_data.text_list).text_);
             Assert.Single(svg_data.text_path_list);
+
+            // Read over a diagram that has wires, each wire keeps its own end circle.
+            new mipserREADER().read(file);
+            Assert.Equal(2, svg_data.lines_list.Count);
+            Assert.Equal(new RectangleF(285, 130, 20, 20), svg_data.lines_list[0].arrow_path_line.GetBounds());
+            Assert.Equal(new RectangleF(285, 130, 20, 20), svg_data.lines_list[1].arrow_path_line.GetBounds());
             File.Delete(file);
         }
     }
