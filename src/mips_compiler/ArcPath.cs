@@ -5,7 +5,7 @@ namespace mips_compiler
 {
     public class ArcPath
     {
-        GraphicsPath path;
+        GraphicsPath path = new GraphicsPath();
         private ArcPath()
         { 
             // Bottom half of the 20x20 circle bounded at (20,20).

@@ -125,14 +125,17 @@ namespace mips_compiler
                 // AutoScrollPosition is zero or negative, so shifting by it moves content up and
                 // left as the view scrolls.
                 e.Graphics.TranslateTransform(this.AutoScrollPosition.X, this.AutoScrollPosition.Y);
-                e.Graphics.DrawPath(new Pen(Brushes.Black, 2), alu_path[0]);
-                e.Graphics.FillPath(System.Drawing.Brushes.Aqua, alu_path[0]);
+                using (Pen black = new Pen(Brushes.Black, 2), wood = new Pen(Brushes.BurlyWood, 2))
+                {
+                    e.Graphics.DrawPath(black, alu_path[0]);
+                    e.Graphics.FillPath(System.Drawing.Brushes.Aqua, alu_path[0]);
 
-                e.Graphics.DrawPath(new Pen(Brushes.BurlyWood, 2), alu_path[1]);
-                e.Graphics.FillPath(System.Drawing.Brushes.Chocolate, alu_path[1]);
+                    e.Graphics.DrawPath(wood, alu_path[1]);
+                    e.Graphics.FillPath(System.Drawing.Brushes.Chocolate, alu_path[1]);
 
-                e.Graphics.DrawPath(new Pen(Brushes.BurlyWood, 2), alu_path[2]);
-                e.Graphics.FillPath(System.Drawing.Brushes.Chocolate, alu_path[2]);
+                    e.Graphics.DrawPath(wood, alu_path[2]);
+                    e.Graphics.FillPath(System.Drawing.Brushes.Chocolate, alu_path[2]);
+                }
 
                 // Invalidating inside OnPaint queues another paint, so the form keeps repainting
                 // the whole time it is visible.
@@ -250,9 +253,9 @@ namespace mips_compiler
                 oldX = e.X;
                 oldY = e.Y;
                 // A tiny rectangle at the cursor, so that RectangleF.Contains(RectangleF) works as
-                // a point test.
+                // a point test; it is moved by the scroll offset, as the shapes are drawn.
                 SizeF s = new SizeF(0.00001F, 0.00001F);
-                RectangleF r1 = new RectangleF(e.Location, s);
+                RectangleF r1 = new RectangleF(new PointF(e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y), s);
 
                 foreach (GraphicsPath g in alu_path)
                 {
@@ -313,7 +316,7 @@ namespace mips_compiler
                 this.Cursor = c;
                 SizeF s = new SizeF(1, 1);
                 System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
-                Point mouse = e.Location;
+                Point mouse = new Point(e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y);
 
                 Matrix matrix_shaper = new Matrix();
                 float factor_shaper = 1.1F;
@@ -322,11 +325,11 @@ namespace mips_compiler
                 float dx_shaper = 0;
                 float dy_shaper = 0;
 
-                // Offset meant to keep the area under the cursor in place. For example, with e.X =
-                // 100: (120 − 110) / 1.2 ≈ 8.33, so dx ≈ −8.33, while the scale moves that point
-                // by +10.
-                dx_shaper -= (e.X * 1.2F - e.X * factor_shaper) / 1.2F;
-                dy_shaper -= (e.Y * 1.2F - e.Y * factor_shaper) / 1.2F;
+                // Offset that keeps the point under the cursor, in scrolled drawing coordinates, in
+                // place. For example, with mouse.X = 100: (110 − 100) / 1.1 ≈ 9.09, so dx ≈ −9.09,
+                // and the scale then takes 90.91 back to 100.
+                dx_shaper -= (mouse.X * factor_shaper - mouse.X) / factor_shaper;
+                dy_shaper -= (mouse.Y * factor_shaper - mouse.Y) / factor_shaper;
 
 
                 // Scale comes first and Translate is prepended, so points are shifted and then
@@ -360,7 +363,7 @@ namespace mips_compiler
 
                 SizeF s = new SizeF(1, 1);
                 System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
-                Point mouse = e.Location;
+                Point mouse = new Point(e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y);
 
                 Matrix matrix_shaper = new Matrix();
                 float factor_shaper = 0.9F;
@@ -369,9 +372,9 @@ namespace mips_compiler
                 float dx_shaper = 0;
                 float dy_shaper = 0;
 
-                // Zoom-out counterpart. For e.X = 100: (80 − 90) / 0.8 = −12.5, so dx = +12.5.
-                dx_shaper -= (e.X * 0.8F - e.X * factor_shaper) / 0.8F;
-                dy_shaper -= (e.Y * 0.8F - e.Y * factor_shaper) / 0.8F;
+                // Zoom-out counterpart. For mouse.X = 100: (90 − 100) / 0.9 ≈ −11.11, so dx ≈ +11.11.
+                dx_shaper -= (mouse.X * factor_shaper - mouse.X) / factor_shaper;
+                dy_shaper -= (mouse.Y * factor_shaper - mouse.Y) / factor_shaper;
 
 
                 matrix_shaper.Scale(0.9F, 0.9F, MatrixOrder.Append);

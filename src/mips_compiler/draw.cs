@@ -140,8 +140,8 @@ namespace mips_compiler
         }
 
         /// <summary>
-        /// Exceptions are swallowed, which also covers the null regions before button1 has been
-        /// clicked.
+        /// Exceptions are swallowed; the regions are filled once button1 has built them, and the
+        /// polyline is drawn before that too.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -150,11 +150,17 @@ namespace mips_compiler
                 g = e.Graphics;
 
 
-                g.FillRegion(System.Drawing.Brushes.Red, region);
+                if (region != null)
+                {
+                    g.FillRegion(System.Drawing.Brushes.Red, region);
 
-                g.FillRegion(System.Drawing.Brushes.Aqua, region2);
-                e.Graphics.DrawPath(new Pen(Brushes.Black, 2), path_line);
-                e.Graphics.DrawPath(new Pen(Brushes.Black, 2), alu);
+                    g.FillRegion(System.Drawing.Brushes.Aqua, region2);
+                }
+                using (Pen pen = new Pen(Brushes.Black, 2))
+                {
+                    e.Graphics.DrawPath(pen, path_line);
+                    e.Graphics.DrawPath(pen, alu);
+                }
 
                 this.DoubleBuffered = true;
                 base.OnPaint(e);
@@ -196,15 +202,16 @@ namespace mips_compiler
                 float dx = 0;
                 float dy = 0;
 
-                // Same cursor-anchor offset as the right-click zoom. For e.X = 100, dx ≈ −8.33.
-                dx -= (e.X * 1.2F - e.X * factor) / 1.2F;
-                dy -= (e.Y * 1.2F - e.Y * factor) / 1.2F;
+                // Same cursor-anchor offset as the right-click zoom: the shift comes before the
+                // scale, so the point under the cursor stays. For e.X = 100, dx ≈ −9.09.
+                dx -= (e.X * factor - e.X) / factor;
+                dy -= (e.Y * factor - e.Y) / factor;
 
 
                 m.Scale(1.1F, 1.1F, MatrixOrder.Append);
                 m.Translate(dx, dy);
-                region2.Transform(m);
-                region.Transform(m);
+                region2?.Transform(m);
+                region?.Transform(m);
                 path_line.Transform(m);
 
                 oldX = e.X;
@@ -212,7 +219,7 @@ namespace mips_compiler
 
 
                 this.Invalidate();
-                base.OnMouseUp(e);
+                base.OnMouseWheel(e);
 
             }
             else
@@ -232,26 +239,26 @@ namespace mips_compiler
                 float dx = 0;
                 float dy = 0;
 
-                dx -= (e.X * 0.8F - e.X * factor) / 0.8F;
-                dy -= (e.Y * 0.8F - e.Y * factor) / 0.8F;
+                dx -= (e.X * factor - e.X) / factor;
+                dy -= (e.Y * factor - e.Y) / factor;
 
 
                 m.Scale(0.9F, 0.9F, MatrixOrder.Append);
                 m.Translate(dx, dy);
-                region2.Transform(m);
-                region.Transform(m);
+                region2?.Transform(m);
+                region?.Transform(m);
                 path_line.Transform(m);
                 oldX = e.X;
                 oldY = e.Y;
 
                 this.Invalidate();
-                base.OnMouseUp(e);
+                base.OnMouseWheel(e);
             }
         }
 
         /// <summary>
         /// In line mode each click adds a vertex first. Then a right click zooms and any other
-        /// button tries to pick a region to drag.
+        /// button, once button1 has built the regions, tries to pick one to drag.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -287,14 +294,14 @@ namespace mips_compiler
                     float dx = 0;
                     float dy = 0;
 
-                    dx -= (e.X * 1.2F - e.X * factor) / 1.2F;
-                    dy -= (e.Y * 1.2F - e.Y * factor) / 1.2F;
+                    dx -= (e.X * factor - e.X) / factor;
+                    dy -= (e.Y * factor - e.Y) / factor;
 
 
                     m.Scale(1.1F, 1.1F, MatrixOrder.Append);
                     m.Translate(dx, dy);
-                    region2.Transform(m);
-                    region.Transform(m);
+                    region2?.Transform(m);
+                    region?.Transform(m);
                     path_line.Transform(m);
 
                     oldX = e.X;
@@ -322,14 +329,14 @@ namespace mips_compiler
                     float dx = 0;
                     float dy = 0;
 
-                    dx -= (e.X * 0.8F - e.X * factor) / 0.8F;
-                    dy -= (e.Y * 0.8F - e.Y * factor) / 0.8F;
+                    dx -= (e.X * factor - e.X) / factor;
+                    dy -= (e.Y * factor - e.Y) / factor;
 
 
                     m.Scale(0.9F, 0.9F, MatrixOrder.Append);
                     m.Translate(dx, dy);
-                    region2.Transform(m);
-                    region.Transform(m);
+                    region2?.Transform(m);
+                    region?.Transform(m);
                     path_line.Transform(m);
                     oldX = e.X;
                     oldY = e.Y;
@@ -338,16 +345,17 @@ namespace mips_compiler
                     base.OnMouseUp(e);
                 }
             }
-            else
+            else if (region != null)
             {
                 SizeF s = new SizeF(1, 1);
                 System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
+                Graphics bounds_graphics = this.CreateGraphics();
 
             try
             {
                 // The triangle is picked only when the point is outside the ellipse's bounds. The
                 // catch block repeats the test without that condition, in case region2 is null.
-                if (region.GetBounds(this.CreateGraphics()).Contains(r1) && !region2.GetBounds(this.CreateGraphics()).Contains(r1))
+                if (region.GetBounds(bounds_graphics).Contains(r1) && !region2.GetBounds(bounds_graphics).Contains(r1))
                 {
                     clicked = 1;
                     oldX = e.X;
@@ -357,7 +365,7 @@ namespace mips_compiler
             }
             catch
             {
-                if (region.GetBounds(this.CreateGraphics()).Contains(r1) )
+                if (region.GetBounds(bounds_graphics).Contains(r1) )
                 {
                     clicked = 1;
                     oldX = e.X;
@@ -366,13 +374,14 @@ namespace mips_compiler
                 }
             }
                 // The ellipse is tested last, so it wins when both bounds contain the point.
-                if (region2.GetBounds(this.CreateGraphics()).Contains(r1))
+                if (region2.GetBounds(bounds_graphics).Contains(r1))
                 {
                     clicked = 2;
                     oldX = e.X;
                     oldY = e.Y;
                     rr = region2;
                 }
+                bounds_graphics.Dispose();
 
 
             }
@@ -421,7 +430,8 @@ namespace mips_compiler
 
                 if (clicked != 0)
                 {
-                    if (rr.GetBounds(this.CreateGraphics()).Contains(e.X, e.Y))
+                    using (Graphics bounds_graphics = this.CreateGraphics())
+                    if (rr.GetBounds(bounds_graphics).Contains(e.X, e.Y))
                     {
                         oldX = e.X;
                         oldY = e.Y;

@@ -16,6 +16,10 @@ namespace mips_compiler.Tests
             using (Graphics g = screen.CreateGraphics())
             {
                 screen.Show();
+                // Before button1 builds the shapes, wheel and clicks find nothing to act on.
+                App.Call(screen, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+                App.Call(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 30, 30, 0));
+                App.Call(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30, 30, 0));
                 ((Button)screen.Controls["button1"]).PerformClick();
                 Region ellipse = App.Get<Region>(screen, "region2");
                 Assert.Equal(new RectangleF(20, 20, 33, 22), ellipse.GetBounds(g));
@@ -42,6 +46,13 @@ namespace mips_compiler.Tests
                 App.Call(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 35, 45, 0));
                 App.Call(screen, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 35, 45, 0));
                 Assert.Equal(new PointF(30, 40), paths[0].GetBounds().Location);
+
+                // Scrolled, the click picks the shape drawn under it.
+                screen.AutoScrollPosition = new Point(30, 60);
+                App.Call(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 30, 0));
+                App.Call(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 15, 40, 0));
+                App.Call(screen, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 15, 40, 0));
+                Assert.Equal(new PointF(40, 50), paths[0].GetBounds().Location);
 
                 App.Call(screen, "dataPath_drawer_KeyDown", screen, new KeyEventArgs(Keys.ControlKey | Keys.Control));
                 App.Call(screen, "dataPath_drawer_MouseWheel", screen, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
