@@ -12,7 +12,6 @@ namespace mips_compiler
     class mipserREADER
     {
         svg_data svg_dataa;
-        int line_count = 0;
           
         /// <summary>
         /// Rebuilds the diagram from a mipserDP file into svg_data. Only shapes_list and alu_path
@@ -139,10 +138,8 @@ namespace mips_compiler
                       
 
                         svg_data.lines_list.Add(li);
-                        // The line just added is the last one, whatever lines_list held before.
                         // draw_arrow needs at least two points and throws otherwise.
-                        svg_data.lines_list.ElementAt(svg_data.lines_list.Count - 1).draw_arrow();
-                        line_count++;
+                        li.draw_arrow();
                         var read_string = r.ReadOuterXml();
                         Console.WriteLine(read_string);
                         success = (read_string != String.Empty);

@@ -194,19 +194,20 @@ namespace mips_compiler
                 e.Graphics.FillPath(Brushes.Black, line.arrow_path_line);
             }
 
+            Pen pen = new Pen(Brushes.Black, 2);
             foreach (SvgPath p2 in alu_path)
             {
                 
                 // Shape colours are read by position, so alu_path and shapes_list must stay the
                 // same length.
                 using (Brush br = new SolidBrush(shapes_list.ElementAt(counter).color))
-                using (Pen pen = new Pen(Brushes.Black, 2))
                 {
                     e.Graphics.DrawPath(pen, p2.Path(rend));
                     e.Graphics.FillPath(br, p2.Path(rend) );
                 }
                 counter++;
             }
+            pen.Dispose();
 
             foreach (System.Drawing.Drawing2D.GraphicsPath path in text_path_list)
             {
