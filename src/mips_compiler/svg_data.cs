@@ -102,16 +102,16 @@ namespace mips_compiler
         {
             InitializeComponent();
             pp = new SvgPath();
-            textBox1.KeyDown += new KeyEventHandler(dataPath_drawer_KeyDown);
+            textBox1.KeyDown += new KeyEventHandler(svg_data_KeyDown);
             textBox1.KeyUp += new KeyEventHandler(textBox1_KeyUp);
             this.Size = new Size(1000, 700);
             this.AutoScroll = false;
             this.AutoScrollMinSize = new Size(2000, 1000);
             this.ResizeRedraw = true;
             this.DoubleBuffered = true;
-            this.KeyDown += new KeyEventHandler(dataPath_drawer_KeyDown);
-            this.KeyUp += new KeyEventHandler(dataPath_drawer_KeyUp);
-            this.MouseWheel += new MouseEventHandler(dataPath_drawer_MouseWheel);
+            this.KeyDown += new KeyEventHandler(svg_data_KeyDown);
+            this.KeyUp += new KeyEventHandler(svg_data_KeyUp);
+            this.MouseWheel += new MouseEventHandler(svg_data_MouseWheel);
             this.MouseEnter += new EventHandler(svg_data_MouseEnter);
             position_of_auto_scroll = this.AutoScrollPosition;
             b.Click += new EventHandler(nonSelectableButton1_Click);
@@ -261,7 +261,7 @@ namespace mips_compiler
         /// <summary>
         /// At tutorial step 7 any key moves it on to step 9.
         /// </summary>
-        private void dataPath_drawer_KeyDown(object sender, KeyEventArgs e)
+        private void svg_data_KeyDown(object sender, KeyEventArgs e)
         {
             
                 if (helping_scenario.help && helping_scenario.step.Equals("7"))
@@ -464,7 +464,7 @@ namespace mips_compiler
 
         }
 
-        private void dataPath_drawer_KeyUp(object sender, KeyEventArgs e)
+        private void svg_data_KeyUp(object sender, KeyEventArgs e)
         {
             #region Handlers
 
@@ -859,7 +859,7 @@ namespace mips_compiler
             #endregion
         }
 
-        private void dataPath_drawer_MouseWheel(object sender, MouseEventArgs e)
+        private void svg_data_MouseWheel(object sender, MouseEventArgs e)
         {
             #region Handlers
             if (e.Delta == 120 && action == "zoom")

@@ -106,13 +106,13 @@ namespace mips_compiler.Tests
         {
             foreach (Keys k in keys)
             {
-                Call(canvas, "dataPath_drawer_KeyDown", canvas, new KeyEventArgs(k));
+                Call(canvas, "svg_data_KeyDown", canvas, new KeyEventArgs(k));
             }
         }
 
         public static void KeyUp(Keys k)
         {
-            Call(canvas, "dataPath_drawer_KeyUp", canvas, new KeyEventArgs(k));
+            Call(canvas, "svg_data_KeyUp", canvas, new KeyEventArgs(k));
         }
 
         public static void Type(string text)

@@ -132,7 +132,7 @@ namespace mips_compiler.Tests
             // Space and Delete typed into the box leave the selected alu and the tool alone.
             foreach (Keys k in new[] { Keys.Space, Keys.Delete })
             {
-                App.Call(App.canvas, "dataPath_drawer_KeyDown", box, new KeyEventArgs(k));
+                App.Call(App.canvas, "svg_data_KeyDown", box, new KeyEventArgs(k));
             }
             Assert.Single(svg_data.shapes_list);
             Assert.Equal("draw text", svg_data.action);
