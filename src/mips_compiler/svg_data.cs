@@ -272,7 +272,6 @@ namespace mips_compiler
 
 
             }
-    #region Handlers
             // Key 32 is space: holding it switches to the hand tool. Only on the first repeat of
             // the key are the previous action and cursor saved, so key-up can restore them. Space
             // and Delete typed into the label's text box stay there.
@@ -460,13 +459,11 @@ namespace mips_compiler
                 undo_history.update_list.PerformClick();
 
             }
-            #endregion 
 
         }
 
         private void svg_data_KeyUp(object sender, KeyEventArgs e)
         {
-            #region Handlers
 
             // Releasing space or Control restores the cursor and action saved when it was first
             // pressed, and re-arms that save for the next press.
@@ -480,23 +477,19 @@ namespace mips_compiler
             {
                 was_cntrl = false;
             }
-            #endregion
         }
 
 
         private void textBox1_KeyUp(object sender, KeyEventArgs e)
         {
-            #region Handlers
             Cursor cr = Cursors.Default;
             this.Cursor = cr;
             action = "nothing";
-            #endregion
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
            
-            #region Handlers
            
             if (action.Equals("line") )
             {
@@ -789,20 +782,17 @@ namespace mips_compiler
                 this.Cursor = c_cursor;
             }
 
-            #endregion
         }
 
      
 
         private void panel1_MouseUp(object sender, MouseEventArgs e)
         {
-            #region Handlers
             if (e.Button == MouseButtons.Left && action.Equals("hand"))
             {
                 this.AutoScrollPosition = new Point(pointX, pointY);
 
             }
-            #endregion
         }
 
         /// <summary>
@@ -811,7 +801,6 @@ namespace mips_compiler
         /// </summary>
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
-            #region Handlers
             Point ps = new Point(e.Location.X + pointX - this.AutoScrollPosition.X, e.Location.Y + pointY - this.AutoScrollPosition.Y);
           
             if ( selected_type == "shape")
@@ -856,32 +845,26 @@ namespace mips_compiler
             {
             }
             first_time_click = true;
-            #endregion
         }
 
         private void svg_data_MouseWheel(object sender, MouseEventArgs e)
         {
-            #region Handlers
             if (e.Delta == 120 && action == "zoom")
             {
             }
             else if (e.Delta == -120 && action == "zoom")
             {
             }
-            #endregion
             // The wheel handler forwards to the mouse-up handling of the base class.
             base.OnMouseUp(e);
         }
 
         private void svg_data_MouseEnter(object sender, EventArgs e)
         {
-            #region Handlers
             this.Cursor = svg_cursor;
-            #endregion
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
-            #region Handlers
             // Dragging shifts the selected path by the pointer movement since the last event; oldX
             // and oldY must be updated after each move or the item jumps.
             if (selected)
@@ -945,7 +928,6 @@ namespace mips_compiler
             {
                 endPoint = e.Location;
             }
-            #endregion
         }
       
         /// <summary>
