@@ -193,13 +193,13 @@ namespace mips_compiler
         }
 
         /// <summary>
-        /// KeyValue 32 is Space, which turns on the hand tool; the Ctrl key turns on zoom
+        /// Space turns on the hand tool; the Ctrl key turns on zoom
         /// mode. AutoScroll is switched off during zoom so the wheel scales the shapes and does not
         /// scroll the form.
         /// </summary>
         private void dataPath_drawer_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 32)
+            if (e.KeyValue == (int)Keys.Space)
             {
 
                 action = "hand";
@@ -334,7 +334,7 @@ namespace mips_compiler
 
                 // Scale comes first and Translate is prepended, so points are shifted and then
                 // scaled.
-                matrix_shaper.Scale(1.1F, 1.1F, MatrixOrder.Append);
+                matrix_shaper.Scale(factor_shaper, factor_shaper, MatrixOrder.Append);
                 matrix_shaper.Translate(dx_shaper, dy_shaper);
 
 
@@ -377,7 +377,7 @@ namespace mips_compiler
                 dy_shaper -= (mouse.Y * factor_shaper - mouse.Y) / factor_shaper;
 
 
-                matrix_shaper.Scale(0.9F, 0.9F, MatrixOrder.Append);
+                matrix_shaper.Scale(factor_shaper, factor_shaper, MatrixOrder.Append);
                 matrix_shaper.Translate(dx_shaper, dy_shaper);
                 scaleX -= 30;
                 scaleY -= 30;

@@ -208,7 +208,7 @@ namespace mips_compiler
                 dy -= (e.Y * factor - e.Y) / factor;
 
 
-                m.Scale(1.1F, 1.1F, MatrixOrder.Append);
+                m.Scale(factor, factor, MatrixOrder.Append);
                 m.Translate(dx, dy);
                 region2?.Transform(m);
                 region?.Transform(m);
@@ -243,7 +243,7 @@ namespace mips_compiler
                 dy -= (e.Y * factor - e.Y) / factor;
 
 
-                m.Scale(0.9F, 0.9F, MatrixOrder.Append);
+                m.Scale(factor, factor, MatrixOrder.Append);
                 m.Translate(dx, dy);
                 region2?.Transform(m);
                 region?.Transform(m);
@@ -298,7 +298,7 @@ namespace mips_compiler
                     dy -= (e.Y * factor - e.Y) / factor;
 
 
-                    m.Scale(1.1F, 1.1F, MatrixOrder.Append);
+                    m.Scale(factor, factor, MatrixOrder.Append);
                     m.Translate(dx, dy);
                     region2?.Transform(m);
                     region?.Transform(m);
@@ -333,7 +333,7 @@ namespace mips_compiler
                     dy -= (e.Y * factor - e.Y) / factor;
 
 
-                    m.Scale(0.9F, 0.9F, MatrixOrder.Append);
+                    m.Scale(factor, factor, MatrixOrder.Append);
                     m.Translate(dx, dy);
                     region2?.Transform(m);
                     region?.Transform(m);

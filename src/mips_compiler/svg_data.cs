@@ -272,10 +272,10 @@ namespace mips_compiler
 
 
             }
-            // Key 32 is space: holding it switches to the hand tool. Only on the first repeat of
+            // Space: holding it switches to the hand tool. Only on the first repeat of
             // the key are the previous action and cursor saved, so key-up can restore them. Space
             // and Delete typed into the label's text box stay there.
-            if (e.KeyValue == 32 && sender != textBox1)
+            if (e.KeyValue == (int)Keys.Space && sender != textBox1)
             {
                 if (hand_first)
                 {
@@ -295,7 +295,7 @@ namespace mips_compiler
                 
             }
 
-            // The Control key (17) both sets the zoom action and, below, marks Control as held
+            // The Control key both sets the zoom action and, below, marks Control as held
             // for the Ctrl+Z check; KeyCode leaves out the modifier bits Mono adds to KeyValue.
             // Like space, its first press saves the action and cursor for key-up.
             if (e.KeyCode == Keys.ControlKey)
@@ -355,7 +355,7 @@ namespace mips_compiler
                 was_cntrl = true;
             }
 
-            // Key 90 is Z; with Control held it undoes one step.
+            // Z with Control held undoes one step.
             if (e.KeyCode == Keys.Z && was_cntrl)
             {
                 undo.undo_action();
@@ -467,7 +467,7 @@ namespace mips_compiler
 
             // Releasing space or Control restores the cursor and action saved when it was first
             // pressed, and re-arms that save for the next press.
-            if (e.KeyValue == 32 || e.KeyCode == Keys.ControlKey)
+            if (e.KeyValue == (int)Keys.Space || e.KeyCode == Keys.ControlKey)
             {
                 this.Cursor = temp_cursor;
                 action = prev_action;
