@@ -22,7 +22,7 @@ namespace mips_compiler
             
             // The whole file is read into memory and parsed from the string.
             string test = File.ReadAllText(filename);
-            using (XmlTextReader r = new XmlTextReader(new StringReader(test.ToString())))
+            using (XmlTextReader r = new XmlTextReader(new StringReader(test)))
             {
                 // External resources referenced by the document are not fetched.
                 r.XmlResolver = null;

@@ -55,7 +55,7 @@ namespace mips_compiler
             var doc = System.Xml.Linq.XDocument.Load(pathToFile);
 
 
-            using (XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(s.ToString())))
+            using (XmlTextReader reader = new XmlTextReader(new System.IO.StringReader(s)))
             {
                 // With no resolver, no external DTD or entity is fetched while reading.
                 reader.XmlResolver = null;
@@ -65,7 +65,7 @@ namespace mips_compiler
                 int count = 0;
                 // This first pass only counts the <action> elements to find the newest step
                 // number.
-                using (XmlTextReader reader1 = new XmlTextReader((System.IO.StringReader)new System.IO.StringReader(s)))
+                using (XmlTextReader reader1 = new XmlTextReader(new System.IO.StringReader(s)))
                 {
                     reader1.XmlResolver = null;
                     while (reader1.Read())
@@ -124,8 +124,8 @@ namespace mips_compiler
                                     // Shifts the path back by old minus new. A move from (100,50)
                                     // to (160,80) gives a shift of (-60,-30).
                                     mtrx.Translate(floats.X - new_floats.X, floats.Y - new_floats.Y);
-                                    ((Svg.SvgVisualElement)svg_data.alu_path[selected]).Path(renderer).Transform(mtrx);
-                                    svg_data.rf_temp = ((Svg.SvgVisualElement)svg_data.alu_path[selected]).Path(renderer).GetBounds();
+                                    svg_data.alu_path[selected].Path(renderer).Transform(mtrx);
+                                    svg_data.rf_temp = svg_data.alu_path[selected].Path(renderer).GetBounds();
                                     svg_data.b.PerformClick();
 
                                     // The entry is found by its undo_step attribute, not by
@@ -393,7 +393,7 @@ namespace mips_compiler
             ms1.SetAttribute("translateY", pointF.Y.ToString());
             ms1.SetAttribute("font-family", fontFamily.Name);
             ms1.SetAttribute("font-style", "Regular");
-            ms1.SetAttribute("font-size", 20.ToString());
+            ms1.SetAttribute("font-size", "20");
             ms1.SetAttribute("string", p);
 
             docEl.AppendChild(ms1);

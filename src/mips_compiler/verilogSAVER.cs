@@ -54,14 +54,12 @@ namespace mips_compiler
             // with no wires gives "alu name();".
             foreach(var w in shape.output)
             {
-                lines shape_ = w as lines;
-                line = line + shape_.id_layer_name + ",";
+                line = line + w.id_layer_name + ",";
             }
 
             foreach (var w in shape.input)
             {
-                lines shape_ = w as lines;
-                line = line + shape_.id_layer_name + ",";
+                line = line + w.id_layer_name + ",";
             }
             if (line.EndsWith(","))
                 line = line.Remove(line.Length - 1);
