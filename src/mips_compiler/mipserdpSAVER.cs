@@ -38,8 +38,8 @@ namespace mips_compiler
                 string outputsize = "";
                 // Positions are truncated to whole numbers, e.g. 12.7 becomes 12, which keeps them
                 // readable by the reader's int.Parse.
-                int d = (int)shape.translateX;
-                int j = (int)shape.translateY;
+                int x = (int)shape.translateX;
+                int y = (int)shape.translateY;
                 foreach (lines mylines in shapes_list.ElementAt(o).input)
                 {
                     // Names and sizes are space-joined with a leading space, e.g. inputs "a" and
@@ -61,19 +61,19 @@ namespace mips_compiler
                 if (shape is alu)
                 {
                     shape_type = "alu";
-                    content_shape(w,d, j,shape_type, otherinput_name, shape.color, inputname, inputsize,outputname,outputsize);
+                    content_shape(w,x, y,shape_type, otherinput_name, shape.color, inputname, inputsize,outputname,outputsize);
 
                 }
                 else if (shape is mux)
                 {
                     shape_type = "mux";
-                    content_shape(w, d, j, shape_type, otherinput_name, shape.color, inputname, inputsize, outputname, outputsize);
+                    content_shape(w, x, y, shape_type, otherinput_name, shape.color, inputname, inputsize, outputname, outputsize);
 
                 }
                 else if (shape is mem)
                 {
                     shape_type = "mem";
-                    content_shape(w, d, j, shape_type, otherinput_name, shape.color, inputname, inputsize, outputname, outputsize);
+                    content_shape(w, x, y, shape_type, otherinput_name, shape.color, inputname, inputsize, outputname, outputsize);
                 }
                 // Shapes of any other type write nothing but still advance o.
                 o++;

@@ -75,19 +75,19 @@ namespace mips_compiler
             g.Clear(Color.White);
             ISvgRenderer renderer = null;
             this.DoubleBuffered = true;
-            int sss = 0;
+            int counter = 0;
             // Colours pair with paths by index, so alu_path and shapes_list must share order, and
             // shapes_list must be at least as long or ElementAt throws.
             Pen pen = new Pen(Brushes.Black, 2);
-            foreach (var kk in svg_data.alu_path)
+            foreach (var p2 in svg_data.alu_path)
             {
-                using (Brush br = new SolidBrush(svg_data.shapes_list.ElementAt(sss).color))
+                using (Brush br = new SolidBrush(svg_data.shapes_list.ElementAt(counter).color))
                 {
                     // The fill is drawn after the outline and covers its inner half.
-                    g.DrawPath(pen, kk.Path(renderer));
-                    g.FillPath(br, kk.Path(renderer));
+                    g.DrawPath(pen, p2.Path(renderer));
+                    g.FillPath(br, p2.Path(renderer));
                 }
-                sss++;
+                counter++;
             }
             foreach (var li in svg_data.lines_list)
             {

@@ -108,22 +108,22 @@ namespace mips_compiler
                                 // Positions are stored as "x,y " with a trailing space, for
                                 // example "120,45 ". Splitting on ',' gives "120" and "45 ", and
                                 // int.Parse accepts the trailing blank.
-                                Point floats = new Point(int.Parse(words1[0]), int.Parse(words1[1]));
+                                Point old_point = new Point(int.Parse(words1[0]), int.Parse(words1[1]));
                                 string new_position = reader.GetAttribute("new_position");
                                 char[] delimiterChars2 = { ',' };
                                 string[] words2 = new_position.Split(delimiterChars2);
-                                Point new_floats = new Point(int.Parse(words2[0]), int.Parse(words2[1]));
+                                Point new_point = new Point(int.Parse(words2[0]), int.Parse(words2[1]));
                                 
                                 Svg.ISvgRenderer renderer = null;
                                 if (type_shape.Equals("shape"))
                                 {
-                                    svg_data.shapes_list.ElementAt(selected).translateX = floats.X;
-                                    svg_data.shapes_list.ElementAt(selected).translateY = floats.Y;
+                                    svg_data.shapes_list.ElementAt(selected).translateX = old_point.X;
+                                    svg_data.shapes_list.ElementAt(selected).translateY = old_point.Y;
                                     System.Drawing.Drawing2D.Matrix mtrx;
                                     mtrx = new System.Drawing.Drawing2D.Matrix();
                                     // Shifts the path back by old minus new. A move from (100,50)
                                     // to (160,80) gives a shift of (-60,-30).
-                                    mtrx.Translate(floats.X - new_floats.X, floats.Y - new_floats.Y);
+                                    mtrx.Translate(old_point.X - new_point.X, old_point.Y - new_point.Y);
                                     svg_data.alu_path[selected].Path(renderer).Transform(mtrx);
                                     svg_data.rf_temp = svg_data.alu_path[selected].Path(renderer).GetBounds();
                                     svg_data.b.PerformClick();
@@ -137,10 +137,10 @@ namespace mips_compiler
                                 }
                                 else if (type_shape.Equals("text"))
                                 {
-                                    svg_data.text_list.ElementAt(selected).point_ = new PointF(floats.X, floats.Y);
+                                    svg_data.text_list.ElementAt(selected).point_ = new PointF(old_point.X, old_point.Y);
                                     System.Drawing.Drawing2D.Matrix mtrx;
                                     mtrx = new System.Drawing.Drawing2D.Matrix();
-                                    mtrx.Translate(floats.X - new_floats.X, floats.Y - new_floats.Y);
+                                    mtrx.Translate(old_point.X - new_point.X, old_point.Y - new_point.Y);
                                     svg_data.text_path_list[selected].Transform(mtrx);
                                     svg_data.rf_temp = svg_data.text_path_list[selected].GetBounds();
                                     svg_data.b.PerformClick();
@@ -174,8 +174,8 @@ namespace mips_compiler
                                     try
                                     {
                                         string[] words1 = word.Split(delimiterChars1);
-                                        Point floats = new Point(int.Parse(words1[0]), int.Parse(words1[1]));
-                                        new_line_list.Add(floats);
+                                        Point point = new Point(int.Parse(words1[0]), int.Parse(words1[1]));
+                                        new_line_list.Add(point);
                                     }
                                     catch
                                     {
@@ -207,25 +207,25 @@ namespace mips_compiler
                         {
                             // For an add, the logged id is used as a list index. Removing the item
                             // shifts every later index down by one.
-                            string type_shape_1 = reader.GetAttribute("shape_type");
-                            int selected_1 = int.Parse(reader.GetAttribute("id"));
+                            string type_shape = reader.GetAttribute("shape_type");
+                            int selected = int.Parse(reader.GetAttribute("id"));
                             svg_data.rf_temp = default(System.Drawing.Rectangle);
-                            if (type_shape_1.Equals("text"))
+                            if (type_shape.Equals("text"))
                             {
-                                svg_data.text_path_list.RemoveAt(selected_1);
-                                svg_data.text_list.RemoveAt(selected_1);
+                                svg_data.text_path_list.RemoveAt(selected);
+                                svg_data.text_list.RemoveAt(selected);
                             }
-                            else if (type_shape_1.Equals("line"))
+                            else if (type_shape.Equals("line"))
                             {
-                                svg_data.lines_list.RemoveAt(selected_1);
+                                svg_data.lines_list.RemoveAt(selected);
                                 svg_data.line_counter--;
                             }
                             else
                             {
                                 // shapes_list and alu_path are indexed together, so both lose the
                                 // same position.
-                                svg_data.shapes_list.RemoveAt(selected_1);
-                                svg_data.alu_path.RemoveAt(selected_1);
+                                svg_data.shapes_list.RemoveAt(selected);
+                                svg_data.alu_path.RemoveAt(selected);
                             }
                             svg_data.b.PerformClick();
 
