@@ -87,8 +87,7 @@ namespace mips_compiler
             SvgQuadraticCurveSegment svgPathSegment = new SvgQuadraticCurveSegment(pti[0], pti[0], pti[g.PointCount - 1]);
             svgPathSegment.AddToPath(g);
             SvgPath svgPath = new SvgPath();
-            SvgPathSegment a = svgPathSegment;
-            res.Add(a);
+            res.Add(svgPathSegment);
             var svgPathConverter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(SvgPathSegmentList));
 
 
@@ -203,8 +202,7 @@ namespace mips_compiler
             {
 
                 action = "hand";
-                Cursor c = System.Windows.Forms.Cursors.Hand;
-                this.Cursor = c;
+                this.Cursor = System.Windows.Forms.Cursors.Hand;
             }
 
             else if (e.KeyCode == Keys.ControlKey)
@@ -228,8 +226,7 @@ namespace mips_compiler
 
 
 
-            Cursor c = System.Windows.Forms.Cursors.Default;
-            this.Cursor = c;
+            this.Cursor = System.Windows.Forms.Cursors.Default;
 
             action = "nothing";
             this.AutoScroll = true;
@@ -312,8 +309,7 @@ namespace mips_compiler
             if (e.Delta == 120 && action == "zoom")
             {
 
-                Cursor c = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
-                this.Cursor = c;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
                 SizeF s = new SizeF(1, 1);
                 System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
                 Point mouse = new Point(e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y);
@@ -343,8 +339,7 @@ namespace mips_compiler
                 // across events and cannot be undone except by zooming the other way.
                 foreach (GraphicsPath g in alu_path)
                 {
-                    GraphicsPath g_shaper = g;
-                    g_shaper.Transform(matrix_shaper);
+                    g.Transform(matrix_shaper);
                 }
 
                 oldX = e.X;
@@ -385,8 +380,7 @@ namespace mips_compiler
 
                 foreach (GraphicsPath g in alu_path)
                 {
-                    GraphicsPath g_shaper = g;
-                    g_shaper.Transform(matrix_shaper);
+                    g.Transform(matrix_shaper);
                 }
 
                 oldX = e.X;

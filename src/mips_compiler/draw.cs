@@ -186,8 +186,7 @@ namespace mips_compiler
 
 
 
-                Cursor c = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
-                this.Cursor = c;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
                 SizeF s = new SizeF(1, 1);
                 System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
 
@@ -278,8 +277,7 @@ namespace mips_compiler
 
 
 
-                    Cursor c = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
-                    this.Cursor = c;
+                    this.Cursor = new Cursor(mips_compiler.Properties.Resources.zoom75_01_3.Handle);
                     SizeF s = new SizeF(1, 1);
                     System.Drawing.RectangleF r1 = new RectangleF(e.Location, s);
 

@@ -132,8 +132,7 @@ namespace mips_compiler
                         // Both fields hold the same list instance.
                         li.point_line = list;
                         li.pointarray = list;
-                        GraphicsPath gg = new GraphicsPath();
-                        li.path_line = gg;
+                        li.path_line = new GraphicsPath();
                         li.path_line.AddLines(li.pointarray.ToArray());
                       
 

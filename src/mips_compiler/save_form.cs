@@ -120,8 +120,7 @@ namespace mips_compiler
             saveFileDialog1.AddExtension = true;
             if (savetype == DialogResult.OK)
             {
-                ImageFormat format = ImageFormat.Png;
-                newimage.Save(saveFileDialog1.FileName, format);
+                newimage.Save(saveFileDialog1.FileName, ImageFormat.Png);
                 
             }
             Bitmap dd = new Bitmap(2000, 1000);

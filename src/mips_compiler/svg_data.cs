@@ -289,8 +289,7 @@ namespace mips_compiler
                     }
                 }
                 action = "hand";
-                Cursor cr = Cursors.Hand;
-                this.Cursor = cr;
+                this.Cursor = Cursors.Hand;
                 hand_first = false;
                 
             }
@@ -400,9 +399,7 @@ namespace mips_compiler
                         
                         try
                         {
-                            lines l;
-                            l = new lines();
-                            l = lines_list.ElementAt(line_counter - 1);
+                            lines l = lines_list.ElementAt(line_counter - 1);
                             l.id_layer_name = super_draw.line_name;
                             l.line_size = super_draw.line_size;
                             // single_line_first_shape was set when the wire's first point was
@@ -482,8 +479,7 @@ namespace mips_compiler
 
         private void textBox1_KeyUp(object sender, KeyEventArgs e)
         {
-            Cursor cr = Cursors.Default;
-            this.Cursor = cr;
+            this.Cursor = Cursors.Default;
             action = "nothing";
         }
 
@@ -496,8 +492,7 @@ namespace mips_compiler
                 tool = "draw line";
                 line_action(e);
              
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.__create_line.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.__create_line.Handle);
 
             }
 
@@ -697,8 +692,7 @@ namespace mips_compiler
                 super_draw.increment_alu();
                 tool = "draw alu";
                 firstPoint = e.Location;
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.__create_alu.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.__create_alu.Handle);
                 drawAlu(e.Location);
             }
 
@@ -739,8 +733,7 @@ namespace mips_compiler
                 }
 
               
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.joiner_cursor_38.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.joiner_cursor_38.Handle);
             }
 
             if (action.Equals("draw mux"))
@@ -748,8 +741,7 @@ namespace mips_compiler
                 super_draw.increment_mux();
                 tool = "draw mux";
                 firstPoint = e.Location;
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.__create_mux.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.__create_mux.Handle);
                 drawMux(e.Location);
             }
 
@@ -758,8 +750,7 @@ namespace mips_compiler
                 super_draw.increment_mem();
                 tool = "draw mem";
                 firstPoint = e.Location;
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.__create_mem.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.__create_mem.Handle);
                 drawMem(e.Location);
             }
            
@@ -770,16 +761,14 @@ namespace mips_compiler
                 firstPoint = e.Location;
                 drawText(e.Location);
 
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.__create_text.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.__create_text.Handle);
 
             }
 
             if (action.Equals("move"))
             {
                 tool = "move_tool";
-                Cursor c_cursor = new Cursor(mips_compiler.Properties.Resources.moove_icon_07.Handle);
-                this.Cursor = c_cursor;
+                this.Cursor = new Cursor(mips_compiler.Properties.Resources.moove_icon_07.Handle);
             }
 
         }
@@ -937,8 +926,7 @@ namespace mips_compiler
         public void drawAlu(Point e)
         {
             mips_compiler.shaper.alu temp_alu = new mips_compiler.shaper.alu();
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_alu;
+            mips_compiler.shaper.shapes temp_shape = temp_alu;
             temp_shape.id_layer_name = super_draw.shape_name;
             temp_shape.color = super_draw.super_color;
             temp_alu.translateX = e.X - this.AutoScrollPosition.X;
@@ -955,8 +943,7 @@ namespace mips_compiler
             mips_compiler.shaper.mux temp_mux = new mips_compiler.shaper.mux();
             temp_mux.translateX = e.X - this.AutoScrollPosition.X;
             temp_mux.translateY = e.Y - this.AutoScrollPosition.Y;
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_mux;
+            mips_compiler.shaper.shapes temp_shape = temp_mux;
             temp_shape.color = super_draw.super_color;
             temp_shape.id_layer_name = super_draw.shape_name;
             addShape(temp_shape,e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y);
@@ -971,8 +958,7 @@ namespace mips_compiler
             mips_compiler.shaper.mem temp_mem = new mips_compiler.shaper.mem();
             temp_mem.translateX = e.X - this.AutoScrollPosition.X;
             temp_mem.translateY = e.Y - this.AutoScrollPosition.Y;
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_mem;
+            mips_compiler.shaper.shapes temp_shape = temp_mem;
             temp_shape.color = super_draw.super_color;
             temp_shape.id_layer_name = super_draw.shape_name;
             addShape(temp_shape, e.X - this.AutoScrollPosition.X, e.Y - this.AutoScrollPosition.Y);
@@ -1111,8 +1097,7 @@ namespace mips_compiler
             lines temp_line = new lines();
             temp_line.point_line = path;
             temp_line.pointarray = path;
-            GraphicsPath gp = new GraphicsPath();
-            temp_line.path_line = gp;
+            temp_line.path_line = new GraphicsPath();
             temp_line.path_line.AddLines(temp_line.pointarray.ToArray());
             lines_list.Add(temp_line);
             
@@ -1219,17 +1204,13 @@ namespace mips_compiler
                 }
 
             }
-            lines temp = new lines();
-            temp = lines_list.ElementAt(line_counter - 1);
-            Point p = default(Point);
-            p.X = e.Location.X - this.AutoScrollPosition.X;
-            p.Y = e.Location.Y - this.AutoScrollPosition.Y;
+            lines temp = lines_list.ElementAt(line_counter - 1);
+            Point p = new Point(e.Location.X - this.AutoScrollPosition.X, e.Location.Y - this.AutoScrollPosition.Y);
             // Each click appends a point and rebuilds the whole path from pointarray;
             // point_counter must track the count in point_line or ElementAt throws.
             temp.point_line.Add(p);
             temp.pointarray.Add(temp.point_line.ElementAt(point_counter));
-            GraphicsPath gp = new GraphicsPath();
-            temp.path_line = gp;
+            temp.path_line = new GraphicsPath();
             temp.path_line.AddLines(temp.pointarray.ToArray());
             point_counter++;
             this.Invalidate();
@@ -1245,8 +1226,7 @@ namespace mips_compiler
         {
             
             shaper.alu temp_alu = new shaper.alu();
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_alu;
+            mips_compiler.shaper.shapes temp_shape = temp_alu;
             temp_shape.color = super_draw.super_color;
             temp_alu.translateX = e.X ;
             temp_alu.translateY = e.Y ;
@@ -1259,8 +1239,7 @@ namespace mips_compiler
             mips_compiler.shaper.mux temp_mux = new mips_compiler.shaper.mux();
             temp_mux.translateX = e.X;
             temp_mux.translateY = e.Y;
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_mux;
+            mips_compiler.shaper.shapes temp_shape = temp_mux;
             temp_shape.color = super_draw.super_color;
             addShape(temp_shape, e.X, e.Y);
             
@@ -1271,8 +1250,7 @@ namespace mips_compiler
             mips_compiler.shaper.mem temp_mem = new mips_compiler.shaper.mem();
             temp_mem.translateX = e.X;
             temp_mem.translateY = e.Y;
-            mips_compiler.shaper.shapes temp_shape = new mips_compiler.shaper.shapes();
-            temp_shape = temp_mem;
+            mips_compiler.shaper.shapes temp_shape = temp_mem;
             temp_shape.color = super_draw.super_color;
             addShape(temp_shape, e.X, e.Y);
             

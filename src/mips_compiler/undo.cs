@@ -189,8 +189,7 @@ namespace mips_compiler
                                 new_line.point_line = new_line_list;
                                 // Both fields refer to the same list instance.
                                 new_line.pointarray = new_line_list;
-                                System.Drawing.Drawing2D.GraphicsPath myPath = new System.Drawing.Drawing2D.GraphicsPath();
-                                new_line.path_line = myPath;
+                                new_line.path_line = new System.Drawing.Drawing2D.GraphicsPath();
                                 new_line.path_line.AddLines(new_line.pointarray.ToArray());
                                 svg_data.lines_list.Insert(selected, new_line);
                                 svg_data.lines_list.ElementAt(selected).draw_arrow();
@@ -316,8 +315,7 @@ namespace mips_compiler
             ms1.SetAttribute("undo_step", undo_step.ToString());
             ms1.SetAttribute("translateX", x.ToString());
             ms1.SetAttribute("translateY", y.ToString());
-            string count_str = count_shape.ToString();
-            ms1.SetAttribute("id", count_str);
+            ms1.SetAttribute("id", count_shape.ToString());
             ms1.SetAttribute("color", HexConverter(color));
 
             docEl.AppendChild(ms1);
@@ -351,8 +349,7 @@ namespace mips_compiler
             ms1.SetAttribute("shape_type", "line");
             ms1.SetAttribute("action_type", "add");
             ms1.SetAttribute("undo_step", undo_step.ToString());
-            string count_str = count_line.ToString();
-            ms1.SetAttribute("id", count_str);
+            ms1.SetAttribute("id", count_line.ToString());
             ms1.SetAttribute("fill", "none");
             ms1.SetAttribute("stroke", "#000000");
             String s = "";
@@ -387,8 +384,7 @@ namespace mips_compiler
             ms1.SetAttribute("shape_type", "text");
             ms1.SetAttribute("action_type", "add");
             ms1.SetAttribute("undo_step", undo_step.ToString());
-            string count_str = count_text.ToString();
-            ms1.SetAttribute("id", count_str);
+            ms1.SetAttribute("id", count_text.ToString());
             ms1.SetAttribute("translateX", pointF.X.ToString());
             ms1.SetAttribute("translateY", pointF.Y.ToString());
             ms1.SetAttribute("font-family", fontFamily.Name);
@@ -416,12 +412,10 @@ namespace mips_compiler
             ms1.SetAttribute("action_type", "move");
             ms1.SetAttribute("undo_step", undo_step.ToString());
             ms1.SetAttribute("selected", selected.ToString());
-            String old_pos = "";
-            old_pos = old_position.X+","+old_position.Y + " ";
+            String old_pos = old_position.X+","+old_position.Y + " ";
 
             ms1.SetAttribute("old_position", old_pos);
-            String new_pos = "";
-            new_pos = new_position.X + "," + new_position.Y + " ";
+            String new_pos = new_position.X + "," + new_position.Y + " ";
 
             ms1.SetAttribute("new_position", new_pos);
             
@@ -447,8 +441,7 @@ namespace mips_compiler
             ms1.SetAttribute("shape_type", "line");
             ms1.SetAttribute("action_type", "move");
             ms1.SetAttribute("undo_step", undo_step.ToString());
-            string selected_str = selected.ToString();
-            ms1.SetAttribute("id", selected_str);
+            ms1.SetAttribute("id", selected.ToString());
             ms1.SetAttribute("fill", "none");
             ms1.SetAttribute("stroke", "#000000");
             String s = "";
